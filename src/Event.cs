@@ -46,14 +46,15 @@ public class EVENT : MonoBehaviour
                 m_cGUIManager.Event(Main_Event, Sub_Event);
                 break;
 
-            // Only the three mode buttons are forwarded; any other sub event under BTN_EVENT,
-            // including BTN_ANDROID_BACK, does nothing.
+            // The three mode buttons and the back key are forwarded; any other sub event under
+            // BTN_EVENT does nothing.
             case MAIN_EVENT.BTN_EVENT:
                 switch (Sub_Event)
                 {
                     case SUB_EVENT.BTN_CUSTOM_MODE:
                     case SUB_EVENT.BTN_SHOP_MODE:
                     case SUB_EVENT.BTN_STORY_MODE:
+                    case SUB_EVENT.BTN_ANDROID_BACK:
                         // The game manager is told before the GUI manager for both button and
                         // game-over events, so the GUI sees game state already updated.
                         m_cGameManager.Event(Main_Event, Sub_Event);

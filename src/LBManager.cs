@@ -111,8 +111,9 @@ public class LBManager : MonoBehaviour {
 		
 		string strBestScore = LoadHighScore ();
 		
-		// The converted value is not stored in result, so this method returns 0.
+		// Converts the loaded score text; no score loaded (null) gives 0.
 		long nData = System.Convert.ToInt64(strBestScore);
+		result = (ulong)nData;
 		
 		Debug.Log("=================[mosquito]Best Score is : " + result);
 		

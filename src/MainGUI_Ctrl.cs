@@ -106,8 +106,8 @@ public class MainGUI_Ctrl : MonoBehaviour
     }
 
     /// <summary>
-    /// The menu hides itself before sending the event. Help opens only while m_bCustomHelp is set,
-    /// and the same flag also controls help for story mode.
+    /// The menu hides itself before sending the event. Help opens only while the mode's help flag
+    /// (m_bCustomHelp, m_bStoryHelp) is set.
     /// </summary>
     public void Evt_Btn_CustomMode()
     {
@@ -131,7 +131,7 @@ public class MainGUI_Ctrl : MonoBehaviour
     {
         gameObject.SetActive(false);
         m_EVENT.Event(EVENT.MAIN_EVENT.BTN_EVENT, EVENT.SUB_EVENT.BTN_STORY_MODE);
-        if (DataManager.m_bCustomHelp)
+        if (DataManager.m_bStoryHelp)
         {
             m_REQUEST.Request(REQUEST.MAIN_REQUEST.ACTIVE_HELP, REQUEST.SUB_REQUEST.STORY_GAME);
         }

@@ -1,0 +1,46 @@
+using System;
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+// The tests share static state (DataManager, LanguageManager, the engine's world): one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>Starts the game in a fresh data folder and runs typed commands, as a player would.</summary>
+public sealed class GameHost : IDisposable
+{
+    public readonly string m_strData = Path.Combine(Path.GetTempPath(), "mosquito-test-" + Guid.NewGuid().ToString("N"));
+    readonly StringWriter m_Out = new StringWriter();
+    public Program m_Program;
+
+    public GameHost(string lang = "English", bool start = true)
+    {
+        Social.Active = null;
+        Store.Billing.s_bTestPaid = false;
+        if (start) Start(lang);
+    }
+
+    /// <summary>Starts (or restarts) the game on the same data folder and waits for the main menu.</summary>
+    public void Start(string lang = "English")
+    {
+        m_Program = new Program(new[] { "--data", m_strData, "--lang", lang, "--seed", "1" }, m_Out);
+        Run("wait 3");
+    }
+
+    public Scene Scene => m_Program.m_Scene;
+
+    /// <summary>Runs the commands and returns what they printed.</summary>
+    public string Run(params string[] commands)
+    {
+        m_Out.GetStringBuilder().Clear();
+        foreach (string c in commands) m_Program.Execute(c);
+        return m_Out.ToString();
+    }
+
+    public void Dispose()
+    {
+        Store.Billing.s_bTestPaid = false;
+        Time.timeScale = 1f;
+        if (Directory.Exists(m_strData)) Directory.Delete(m_strData, true);
+    }
+}
