@@ -92,10 +92,14 @@ public class Scene
         generator.m_objElectroRange.AddComponent<CircleCollider2D>().radius = 0.5f;
         generator.m_objElectroRange.transform.localScale = new Vector3(3, 3, 1);
 
-        // The main intro shows the girl and the title balloon, then hands back to the game manager.
+        // The main intro shows the girl beside the menu and the title balloon, then hands back to the game manager.
         GameManager manager = Get<GameManager>();
         Animator intro = manager.gameObject.AddComponent<Animator>();
-        intro.keys.Add((0.5f, go => go.GetComponent<GameManager>().m_cCharacter.gameObject.SetActive(true)));
+        intro.keys.Add((0.5f, go =>
+        {
+            go.GetComponent<GameManager>().m_cCharacter.transform.position = new Vector3(1, 0, 0);
+            go.GetComponent<GameManager>().m_cCharacter.gameObject.SetActive(true);
+        }));
         intro.keys.Add((1.0f, go => go.GetComponent<GameManager>().m_objTitleBalloon.SetActive(true)));
         intro.keys.Add((1.5f, Call("Evt_MainAni_End")));
         Fade_Clip(game.m_aniStartEffect, typeof(GameStart_Ani), "Evt_End_StartEffect");
@@ -194,6 +198,7 @@ public class Scene
             if (name.StartsWith("m_LbHelp_")) panel = "m_objHelp_" + name[9];
             else if (name.StartsWith("m_btnGirl_") || name.StartsWith("m_objPurchase_") || name.StartsWith("m_objPresent_") || name.StartsWith("m_lbPoint_")) panel = "m_objSelectMenu";
             else if (owner is CustomGUI_Ctrl && name.StartsWith("m_btn")) panel = "m_objFaceBtns";
+            else if (name == "m_Lb_BonusItem" || name.StartsWith("m_arrBonusItemTex_")) panel = "m_objBonusItem";
             else return owner.gameObject;
         }
         object value = owner.GetType().GetField(panel).GetValue(owner);
