@@ -70,6 +70,7 @@ public class InAppManager : MonoBehaviour
                 m_REQUEST.Request(REQUEST.MAIN_REQUEST.SAVE_FILE, REQUEST.SUB_REQUEST.GAME_DATA);
                 m_cMainGUICtrl.Req_UpdateProGUI();
                 m_cShopGUICtrl.Req_Reset_Scroll();
+                m_cShopGUICtrl.Req_Updat_GUI();
                 break;
             case PRODUCT_POINT_50000:
                 DataManager.m_nPointTotal += 50000;

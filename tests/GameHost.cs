@@ -21,10 +21,12 @@ public sealed class GameHost : IDisposable
     }
 
     /// <summary>Starts (or restarts) the game on the same data folder and waits for the main menu.</summary>
-    public void Start(string lang = "English")
+    public string Start(string lang = "English")
     {
+        m_Out.GetStringBuilder().Clear();
         m_Program = new Program(new[] { "--data", m_strData, "--lang", lang, "--seed", "1" }, m_Out);
-        Run("wait 3");
+        m_Program.Wait(3);
+        return m_Out.ToString();
     }
 
     public Scene Scene => m_Program.m_Scene;

@@ -7,7 +7,8 @@ public class StartTests
     [Fact]
     public void First_start_makes_the_saves_and_shows_the_main_menu_in_the_device_language()
     {
-        using var game = new GameHost("Korean");
+        using var game = new GameHost("Korean", start: false);
+        Assert.Contains("[Ads] banner shown", game.Start("Korean"));
         string shown = game.Run("show");
 
         foreach (string file in new[] { "GameData.dat", "ItemData.dat", "CustomCharacterSlotData_0.dat", "PurchasedPartsData.dat" })
