@@ -245,17 +245,11 @@ public class CustomTests
 
     // ---- Job 8: custom game ----
 
-    // Taps the first live mosquito of the game until one is killed or the time runs out.
+    // Swats one normal mosquito.
     static void Swat_One(GameHost game)
     {
         ulong before = DataManager.m_nPointPlay;
-        for (int i = 0; i < 600 && DataManager.m_nPointPlay == before; i++)
-        {
-            List<Mosquito_Ctrl> live = Engine.Live<Mosquito_Ctrl>();
-            if (live.Count == 0) { game.Run("wait 0.1"); continue; }
-            Vector3 p = live[0].transform.position;
-            game.Run(FormattableString.Invariant($"tap {p.x} {p.y}"));
-        }
+        game.Swat<Mosquito_Ctrl>(() => DataManager.m_nPointPlay != before);
     }
 
     static void Start_CustomGame(GameHost game)
@@ -298,21 +292,14 @@ public class CustomTests
         Assert.NotEmpty(Engine.Live<Mosquito_Robot_Ctrl>());
     }
 
-    // Touches the hip until shame ends the round, then taps the game-over balloon for the results.
-    static void Shame_Out(GameHost game)
-    {
-        for (int i = 0; i < 20 && game.Scene.Get<GameGUI_Ctrl>().gameObject.activeInHierarchy; i++)
-            game.Run("tap 0 -0.9");
-        game.Run("wait 1.5", "tap 0 0", "wait 1.5");
-    }
-
     [Fact]
     public void Custom_game_over_reports_a_new_best_score_to_the_board_and_a_later_install_reads_it_back()
     {
         using var game = new GameHost();
         Start_CustomGame(game);
         Swat_One(game);
-        Shame_Out(game);
+        game.Shame_Over();
+        game.Results();
         string shown = game.Run("show", "press GameOverGUI_Ctrl.Evt_Btn_LeaderBoard");
         Assert.Contains("screen GameOverGUI_Ctrl", shown);
         Assert.Contains("label m_Lb_BestScore: BEST SCORE : 11", shown);
@@ -325,7 +312,8 @@ public class CustomTests
         game.Start();
         Assert.Equal(0ul, DataManager.m_nBestScore);
         Start_CustomGame(game);
-        Shame_Out(game);
+        game.Shame_Over();
+        game.Results();
         Assert.Contains("label m_Lb_BestScore: BEST SCORE : 11", game.Run("show"));
     }
 }

@@ -39,6 +39,31 @@ public sealed class GameHost : IDisposable
         return m_Out.ToString();
     }
 
+    /// <summary>Touches the screen at a world point.</summary>
+    public string Tap(Vector3 p) => Run(FormattableString.Invariant($"tap {p.x} {p.y}"));
+
+    /// <summary>Taps on-screen mosquitoes of kind T, as a player would, until done() or the bound runs out.</summary>
+    public void Swat<T>(Func<bool> done) where T : Component
+    {
+        for (int i = 0; i < 4000 && !done(); i++)
+        {
+            T target = Engine.Live<T>().Find(m => Math.Abs(m.transform.position.x) < 3.5f && Math.Abs(m.transform.position.y) < 6.3f);
+            if (target == null) Run("wait 0.05");
+            else Tap(target.transform.position);
+        }
+    }
+
+    /// <summary>Touches the girl's hip (17 shame a touch) until the game-over screen opens; returns what was printed.</summary>
+    public string Shame_Over()
+    {
+        string printed = "";
+        for (int i = 0; i < 20 && !Scene.Get<GameOverGUI_Ctrl>().gameObject.activeInHierarchy; i++) printed += Run("tap 0 -0.9");
+        return printed;
+    }
+
+    /// <summary>Taps the game-over balloon away after its 1 s and waits for the results to fade in.</summary>
+    public string Results() => Run("wait 1.1", "tap 0 0", "wait 1", "show");
+
     public void Dispose()
     {
         Store.Billing.s_bTestPaid = false;

@@ -3,23 +3,12 @@ using Xunit;
 
 public class GameOverTests
 {
-    /// <summary>Touches the girl's hip (17 shame a touch) until the game-over screen opens; returns what was printed.</summary>
-    static string Shame_Over(GameHost game)
-    {
-        string printed = "";
-        for (int i = 0; i < 20 && !game.Scene.Get<GameOverGUI_Ctrl>().gameObject.activeInHierarchy; i++) printed += game.Run("tap 0 -0.9");
-        return printed;
-    }
-
-    /// <summary>Taps the balloon away after its 1 s and waits for the results to fade in.</summary>
-    static string Results(GameHost game) => game.Run("wait 1", "tap 0 0", "wait 1", "show");
-
     [Fact]
     public void Game_over_shows_the_balloon_then_the_results_and_replay_starts_a_fresh_round()
     {
         using var game = new GameHost();
         PlayTests.Start_Story(game, 1);
-        Assert.Contains("[Ads] interstitial loaded", Shame_Over(game));
+        Assert.Contains("[Ads] interstitial loaded", game.Shame_Over());
 
         // A tap within the first second leaves the balloon up.
         string shown = game.Run("tap 0 0", "show");
@@ -48,8 +37,8 @@ public class GameOverTests
     {
         using var game = new GameHost();
         PlayTests.Start_Story(game, 1);
-        Shame_Over(game);
-        Results(game);
+        game.Shame_Over();
+        game.Results();
 
         Assert.Contains("[PlayGames] leaderboard", game.Run("press GameOverGUI_Ctrl.Evt_Btn_LeaderBoard"));
         string shown = game.Run("press GameOverGUI_Ctrl.Evt_Btn_Main", "wait 2", "show");
@@ -64,13 +53,13 @@ public class GameOverTests
         using var game = new GameHost();
         PlayTests.Start_Story(game, 1);
         game.Run("wait 2");
-        PlayTests.Tap(game, Engine.Live<Mosquito_Ctrl>().Find(m => m.IS_inScreen()).transform.position);
+        game.Tap(Engine.Live<Mosquito_Ctrl>().Find(m => m.IS_inScreen()).transform.position);
         Assert.True(DataManager.m_nPointPlay > 0);
 
         for (int i = 0; i < 2; i++)
         {
-            Shame_Over(game);
-            Results(game);
+            game.Shame_Over();
+            game.Results();
             ulong points = DataManager.m_nPointPlay;
             float stage = game.Scene.Get<Mosquito_Generator>().m_barNormal.value;
             Assert.Contains("[Ads] rewarded ad watched", game.Run("press GameOverGUI_Ctrl.Evt_Btn_Continue"));
@@ -81,8 +70,8 @@ public class GameOverTests
             Assert.Equal(stage, game.Scene.Get<Mosquito_Generator>().m_barNormal.value);
         }
 
-        Shame_Over(game);
-        Assert.Contains("button m_btnContinue (disabled)", Results(game));
+        game.Shame_Over();
+        Assert.Contains("button m_btnContinue (disabled)", game.Results());
         Assert.Contains("refused: m_btnContinue is disabled", game.Run("press GameOverGUI_Ctrl.Evt_Btn_Continue"));
     }
 }

@@ -27,9 +27,6 @@ public class PlayTests
         return game;
     }
 
-    /// <summary>Touches the screen at a world point.</summary>
-    internal static string Tap(GameHost game, Vector3 p) => game.Run(FormattableString.Invariant($"tap {p.x} {p.y}"));
-
     /// <summary>The health bar that a mosquito shows.</summary>
     static float Bar(Component mosquito) =>
         ((UIProgressBar)mosquito.GetType().GetField("m_barHealth_Int", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(mosquito)).value;
@@ -43,7 +40,7 @@ public class PlayTests
 
         game.Run("press GameGUI_Ctrl.Evt_Item_Electro");
         Assert.Equal(DataManager.ATTACK_KIND.ELECTRO, DataManager.m_nAttatcKind);
-        Tap(game, robot.transform.position + new Vector3(-1.2f, 0, 0));
+        game.Tap(robot.transform.position + new Vector3(-1.2f, 0, 0));
         Assert.Equal(48f / 50, Bar(robot), 3);
         // Stunned: it stays where it is.
         Vector3 stunned = robot.transform.position;
@@ -51,11 +48,11 @@ public class PlayTests
         Assert.Equal(stunned, robot.transform.position);
 
         game.Run("press GameGUI_Ctrl.Evt_Item_Batt");
-        Tap(game, stunned);
+        game.Tap(stunned);
         Assert.Equal(28f / 50, Bar(robot), 3);
 
         game.Run("press GameGUI_Ctrl.Evt_Item_Hand");
-        Tap(game, stunned + new Vector3(-0.3f, 0, 0));
+        game.Tap(stunned + new Vector3(-0.3f, 0, 0));
         Assert.Equal(27f / 50, Bar(robot), 3);
         Assert.Equal(0f, DataManager.m_fShame);
     }
@@ -67,17 +64,17 @@ public class PlayTests
         game.Run("wait 1", "press GameGUI_Ctrl.Evt_Item_Electro");
         Mosquito_Robot_Ctrl robot = Engine.Live<Mosquito_Robot_Ctrl>()[0];
         // Electro reaches 1.5 (plus the robot's 0.4): a tap 1.7 away still hits and stuns it.
-        Tap(game, robot.transform.position + new Vector3(-1.7f, 0, 0));
+        game.Tap(robot.transform.position + new Vector3(-1.7f, 0, 0));
         Vector3 at = robot.transform.position;
         Assert.Equal(48f / 50, Bar(robot), 3);
 
         // The bat hits only under the tap, the hand within 0.5 of it.
         game.Run("press GameGUI_Ctrl.Evt_Item_Batt");
-        Tap(game, at + new Vector3(-0.6f, 0, 0));
+        game.Tap(at + new Vector3(-0.6f, 0, 0));
         game.Run("press GameGUI_Ctrl.Evt_Item_Hand");
-        Tap(game, at + new Vector3(-1.2f, 0, 0));
+        game.Tap(at + new Vector3(-1.2f, 0, 0));
         Assert.Equal(48f / 50, Bar(robot), 3);
-        Tap(game, at + new Vector3(-0.8f, 0, 0));
+        game.Tap(at + new Vector3(-0.8f, 0, 0));
         Assert.Equal(47f / 50, Bar(robot), 3);
     }
 
@@ -181,7 +178,7 @@ public class PlayTests
                 && robots.All(r => Vector3.Distance(r.transform.position, m.transform.position) > 1.2f));
         }
         float health = DataManager.m_fHealth;
-        Tap(game, missile.transform.position);
+        game.Tap(missile.transform.position);
         Assert.True(missile == null);
         Assert.Equal(health, DataManager.m_fHealth);
         Assert.Equal(0f, DataManager.m_fShame);

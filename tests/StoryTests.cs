@@ -13,20 +13,6 @@ public class StoryTests
     static string Line(System.Collections.Generic.List<DataManager.Word_Info> words, int n) =>
         ": " + words[n].m_strWord.Replace("\n", " | ") + "\n";
 
-    /// <summary>Taps live on-screen mosquitoes of kind T, as a player would, until done() or the bound runs out.</summary>
-    static void Swat<T>(GameHost game, Func<bool> done) where T : Component
-    {
-        for (int i = 0; i < 4000 && !done(); i++)
-        {
-            Vector3 p = Engine.Live<T>().Select(m => m.transform.position)
-                .FirstOrDefault(v => Math.Abs(v.x) < 3.5f && Math.Abs(v.y) < 6.3f, new Vector3(99, 0, 0));
-            game.Run(p.x == 99 ? "wait 0.05" : string.Format(CultureInfo.InvariantCulture, "tap {0} {1}", p.x, p.y));
-        }
-    }
-
-    /// <summary>Dismisses the game-over balloon and waits for the results fade.</summary>
-    static string Results(GameHost game) => game.Run("wait 1.1", "tap 0 0", "wait 1", "show");
-
     [Fact]
     public void Story_one_is_open_its_dialogue_advances_by_taps_and_main_goes_back()
     {
@@ -122,7 +108,7 @@ public class StoryTests
         Assert.Contains("mosquito Mosquito_Ctrl", shown);
         Assert.All(shown.Split('\n').Where(l => l.StartsWith("mosquito ")), l => Assert.StartsWith("mosquito Mosquito_Ctrl (", l));
 
-        Swat<Mosquito_Ctrl>(game, () => DataManager.m_nPointPlay > 0);
+        game.Swat<Mosquito_Ctrl>(() => DataManager.m_nPointPlay > 0);
         shown = game.Run("show");
         Assert.Equal(1ul, DataManager.m_nPointTotal);
         Assert.Contains("label m_Lb_Point: x1\n", shown);
@@ -131,7 +117,7 @@ public class StoryTests
         for (int i = 0; i < 120 && DataManager.m_nGameState == DataManager.GAME_STATE.PLAY; i++) game.Run("wait 1");
         Assert.True(DataManager.m_fHealth <= 0);
         Assert.Contains("label m_Lb_GameOver_Word: " + LanguageManager.m_lstHealthOver[0], game.Run("show"));
-        shown = Results(game);
+        shown = game.Results();
         Assert.Contains("label m_Lb_GameOver: GAME OVER", shown);
         Assert.DoesNotContain("label m_Lb_Bonus", shown);   // no bonus for a lost stage
         Assert.DoesNotContain("mosquito ", shown);          // game over clears the stage
@@ -175,7 +161,7 @@ public class StoryTests
         for (int i = 0; i < 4; i++) game.Run("tap 0 -0.9");
         Assert.Equal(DataManager.GAME_STATE.GAMEOVER, DataManager.m_nGameState);
         Assert.Contains("label m_Lb_GameOver_Word: " + LanguageManager.m_lstShameOver[0], game.Run("show"));
-        Assert.Contains("label m_Lb_GameOver: GAME OVER", Results(game));
+        Assert.Contains("label m_Lb_GameOver: GAME OVER", game.Results());
         Assert.True(game.Scene.Get<GameOverGUI_Ctrl>().m_texShameOver.gameObject.activeInHierarchy);
     }
 
@@ -187,15 +173,15 @@ public class StoryTests
         game.Run("press StoryGUI_Ctrl.Evt_Select_Girl_Btn_1", "press StoryGUI_Ctrl.Evt_Btn_Skip", "wait 1.7");
         GameGUI_Ctrl gui = game.Scene.Get<GameGUI_Ctrl>();
 
-        Swat<Mosquito_Ctrl>(game, () => DataManager.m_nPointPlay >= 100);
+        game.Swat<Mosquito_Ctrl>(() => DataManager.m_nPointPlay >= 100);
         string shown = game.Run("show");
         Assert.True(gui.m_aniRushEffect.gameObject.activeInHierarchy);
         Assert.Contains("bar m_barNormal 1.00", shown);
         Assert.Contains("bar m_barRush 0.00", shown);
 
-        Swat<Mosquito_Ctrl>(game, () => DataManager.m_nGameState != DataManager.GAME_STATE.PLAY);
+        game.Swat<Mosquito_Ctrl>(() => DataManager.m_nGameState != DataManager.GAME_STATE.PLAY);
         Assert.Equal(150ul, DataManager.m_nPointPlay);
-        shown = Results(game);
+        shown = game.Results();
         Assert.Contains("label m_Lb_GameOver: STAGE CLEAR", shown);
         Assert.Contains("label m_Lb_BonusPoint: X 1000 BONUS!", shown);
         Assert.Contains("label m_Lb_BonusItem: " + LanguageManager.m_lstBonusItem[0], shown);
