@@ -51,7 +51,6 @@ public class Scene
     Camera m_MainCamera;
     Camera m_GUICamera;
 
-    public MainManager m_cMainManager => Get<MainManager>();
 
     public T Get<T>() where T : Component => (T)m_dicInstances[typeof(T)];
     public Component Get(Type type) => m_dicInstances[type];
