@@ -10,7 +10,8 @@ using UnityEngine;
 
 public class Program
 {
-    // The button (or panel) that each handler's press goes through, as the scene's widgets wire them.
+    // The button (or panel) that each handler's press goes through, as the scene's widgets wire them;
+    // "" for a button that sits on its screen itself. Only these handlers can be pressed.
     static readonly Dictionary<string, string> s_dicButtons = new Dictionary<string, string>
     {
         { "MainGUI_Ctrl.Evt_Btn_Story", "m_btnStory" }, { "MainGUI_Ctrl.Evt_Btn_CustomMode", "m_btnCustom" },
@@ -19,6 +20,9 @@ public class Program
         { "MainGUI_Ctrl.Evt_Btn_Music", "m_objSetupGUI" }, { "MainGUI_Ctrl.Evt_Btn_SetupExit", "m_objSetupGUI" },
         { "MainGUI_Ctrl.Evt_Btn_Help", "m_objSetupGUI" }, { "MainGUI_Ctrl.Evt_Btn_Credit", "m_objSetupGUI" },
         { "MainGUI_Ctrl.Evt_Btn_CreditExit", "m_objCreditGUI" },
+        { "HelpGUI_Ctrl.Evt_Next", "" }, { "HelpGUI_Ctrl.Evt_Prev", "" }, { "HelpGUI_Ctrl.Evt_Exit_Btn", "" },
+        { "ShopGUI_Ctrl.Evt_Main_Btn", "" }, { "ShopGUI_Ctrl.Evt_ADBtn_Point", "" },
+        { "StoryGUI_Ctrl.Evt_Btn_Main", "" }, { "GameGUI_Ctrl.Evt_Btn_Main", "" }, { "CustomGUI_Ctrl.Evt_Btn_Hide", "" },
         { "StoryGUI_Ctrl.Evt_Btn_Skip", "m_objStoryGUI" }, { "StoryGUI_Ctrl.Evt_Btn_ProLink", "m_objSelectMenu" },
         { "StoryGUI_Ctrl.Evt_Select_Girl_Btn_1", "m_btnGirl_1" }, { "StoryGUI_Ctrl.Evt_Select_Girl_Btn_2", "m_btnGirl_2" },
         { "StoryGUI_Ctrl.Evt_Select_Girl_Btn_3", "m_btnGirl_3" }, { "StoryGUI_Ctrl.Evt_Select_Girl_Btn_4", "m_btnGirl_4" },
@@ -41,10 +45,10 @@ public class Program
         { "CustomGUI_Ctrl.Evt_Btn_Socks", "m_objLeftBtns" }, { "CustomGUI_Ctrl.Evt_Btn_Shoes", "m_objLeftBtns" },
         { "CustomGUI_Ctrl.Evt_Btn_Acc", "m_objLeftBtns" }, { "CustomGUI_Ctrl.Evt_Btn_Pose", "m_objLeftBtns" },
         { "CustomGUI_Ctrl.Evt_Btn_Background", "m_objLeftBtns" }, { "CustomGUI_Ctrl.Evt_Btn_Face", "m_objLeftBtns" },
-        { "CustomGUI_Ctrl.Evt_Btn_Color", "m_objFaceBtns" }, { "CustomGUI_Ctrl.Evt_Btn_Eye_1", "m_objFaceBtns" },
-        { "CustomGUI_Ctrl.Evt_Btn_Eye_2", "m_objFaceBtns" }, { "CustomGUI_Ctrl.Evt_Btn_Mouth", "m_objFaceBtns" },
-        { "CustomGUI_Ctrl.Evt_Btn_Brows", "m_objFaceBtns" }, { "CustomGUI_Ctrl.Evt_Btn_Cheek", "m_objFaceBtns" },
-        { "CustomGUI_Ctrl.Evt_Btn_FaceDefault", "m_objFaceBtns" }, { "CustomGUI_Ctrl.Evt_Btn_FaceMode_Close", "m_objFaceBtns" },
+        { "CustomGUI_Ctrl.Evt_Btn_Color", "m_objFaceModify" }, { "CustomGUI_Ctrl.Evt_Btn_Eye_1", "m_objFaceModify" },
+        { "CustomGUI_Ctrl.Evt_Btn_Eye_2", "m_objFaceModify" }, { "CustomGUI_Ctrl.Evt_Btn_Mouth", "m_objFaceModify" },
+        { "CustomGUI_Ctrl.Evt_Btn_Brows", "m_objFaceModify" }, { "CustomGUI_Ctrl.Evt_Btn_Cheek", "m_objFaceModify" },
+        { "CustomGUI_Ctrl.Evt_Btn_FaceDefault", "m_objFaceModify" }, { "CustomGUI_Ctrl.Evt_Btn_FaceMode_Close", "m_objFaceBtns" },
         { "CustomGUI_Ctrl.Evt_Btn_CharacterSlot", "m_objRightBtns" }, { "CustomGUI_Ctrl.Evt_Btn_Save", "m_objRightBtns" },
         { "CustomGUI_Ctrl.Evt_Btn_Start", "m_objRightBtns" }, { "CustomGUI_Ctrl.Evt_Btn_Main", "m_objRightBtns" },
         { "CustomGUI_Ctrl.Evt_ADBtn_Point", "m_objRightBtns" },
@@ -133,17 +137,14 @@ public class Program
         int n = words.Length > 1 ? int.Parse(words[1]) : 1;
         Type type = typeof(Program).Assembly.GetType(names[0]);
         MethodInfo method = type?.GetMethod(names.Length > 1 ? names[1] : "", Type.EmptyTypes);
-        if (method == null) { m_Out.WriteLine("refused: no handler " + words[0]); return; }
+        if (method == null || !s_dicButtons.TryGetValue(words[0], out string field)) { m_Out.WriteLine("refused: no button's handler " + words[0]); return; }
         List<Component> visible = Engine.Live<Component>().FindAll(c => c.GetType() == type);
         if (visible.Count < n) { m_Out.WriteLine("refused: " + names[0] + " is not visible"); return; }
         Component owner = visible[n - 1];
-        if (s_dicButtons.TryGetValue(words[0], out string field))
-        {
-            object widget = type.GetField(field).GetValue(owner);
-            GameObject go = widget is Component c ? c.gameObject : (GameObject)widget;
-            if (!go.activeInHierarchy) { m_Out.WriteLine("refused: " + field + " is hidden"); return; }
-            if (widget is UIButton button && !button.isEnabled) { m_Out.WriteLine("refused: " + field + " is disabled"); return; }
-        }
+        object widget = field == "" ? owner : type.GetField(field).GetValue(owner);
+        GameObject go = widget is Component c ? c.gameObject : (GameObject)widget;
+        if (!go.activeInHierarchy) { m_Out.WriteLine("refused: " + field + " is hidden"); return; }
+        if (widget is UIButton button && !button.isEnabled) { m_Out.WriteLine("refused: " + field + " is disabled"); return; }
         method.Invoke(owner, null);
     }
 

@@ -70,9 +70,12 @@ public class Scene
             Add(type, type.Name, m_dicInstances[typeof(GUIManager)].gameObject);
 
         // The mosquitoes' point effect and health bar are the game screen's, each under a holder of its own.
+        // The point effect's clip ends it after a second.
         GameGUI_Ctrl game = Get<GameGUI_Ctrl>();
         game.m_objPointEffect = Child(Child(game.gameObject, "PointEffects"), "m_objPointEffect");
         Child(game.m_objPointEffect, "Label").AddComponent<UILabel>();
+        game.m_objPointEffect.AddComponent<Auto_EffectDestroyer>();
+        game.m_objPointEffect.AddComponent<Animator>().keys.Add((1.0f, Call("Evt_End_Ani")));
         game.m_objMosquitoHealth = Child(Child(game.gameObject, "HealthBars"), "m_objMosquitoHealth");
         game.m_objMosquitoHealth.AddComponent<UIProgressBar>();
 
@@ -90,6 +93,9 @@ public class Scene
         generator.m_objHandRange.AddComponent<CircleCollider2D>().radius = 0.5f;
         generator.m_objElectroRange.AddComponent<CircleCollider2D>().radius = 0.5f;
         generator.m_objElectroRange.transform.localScale = new Vector3(3, 3, 1);
+        // The stage and rush bars sit in the game screen's stage bar.
+        generator.m_barNormal.transform.parent = game.m_objStageBar.transform;
+        generator.m_barRush.transform.parent = game.m_objStageBar.transform;
 
         // The main intro shows the girl beside the menu and the title balloon, then hands back to the game manager.
         GameManager manager = Get<GameManager>();

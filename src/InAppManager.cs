@@ -65,8 +65,9 @@ public class InAppManager : MonoBehaviour
         switch (strProductId)
         {
             case PRODUCT_PRO:
-                // Full version: saved, the buy button hidden and the item removed from the shop list.
+                // Full version with its 100,000 points: saved, the buy button hidden and the item removed from the shop list.
                 DataManager.m_ISPRO = true;
+                DataManager.m_nPointTotal += 100000;
                 m_REQUEST.Request(REQUEST.MAIN_REQUEST.SAVE_FILE, REQUEST.SUB_REQUEST.GAME_DATA);
                 m_cMainGUICtrl.Req_UpdateProGUI();
                 m_cShopGUICtrl.Req_Reset_Scroll();

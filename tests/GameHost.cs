@@ -39,6 +39,14 @@ public sealed class GameHost : IDisposable
         return m_Out.ToString();
     }
 
+    /// <summary>Buys the full version in the shop, the store answering paid for this purchase only, and goes back to the main menu.</summary>
+    public void Buy_Pro()
+    {
+        Store.Billing.s_bTestPaid = true;
+        Run("press MainGUI_Ctrl.Evt_Btn_Shop", "press ShopScroll_Item.Evt_Purchase_Btn 1", "press ShopGUI_Ctrl.Evt_Main_Btn", "wait 2");
+        Store.Billing.s_bTestPaid = false;
+    }
+
     /// <summary>Touches the screen at a world point.</summary>
     public string Tap(Vector3 p) => Run(FormattableString.Invariant($"tap {p.x} {p.y}"));
 

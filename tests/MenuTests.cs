@@ -112,7 +112,7 @@ public class MenuTests
         game.Run("press MainGUI_Ctrl.Evt_Btn_CustomMode", "name Yuri", "press CustomGUI_Ctrl.Evt_Btn_Save", "press CustomGUI_Ctrl.Evt_Btn_Main", "wait 2");
 
         Assert.DoesNotContain("[Ads] banner shown", game.Start());
-        Assert.Equal(450UL, DataManager.m_nPointTotal);
+        Assert.Equal(100450UL, DataManager.m_nPointTotal);
         Assert.Equal(1, DataManager.m_nMissileCnt);
         Assert.True(DataManager.m_ISPRO);
         Assert.Equal("Yuri", DataManager.Get_CharacterName(0));

@@ -17,8 +17,8 @@ public class PlayTests
     static GameHost Start_Robot_Story()
     {
         var game = new GameHost();
-        // Set up directly: buying the full version, clearing three stages and the shop would be far too long.
-        DataManager.m_ISPRO = true;
+        game.Buy_Pro();
+        // Set up directly: clearing three stages and the shop would be far too long.
         DataManager.m_nStoryClearNum = 3;
         DataManager.m_nBattCnt = 1;
         DataManager.m_nEletroCnt = 1;

@@ -103,6 +103,7 @@ public class ShopTests
 
         game.Run("press ShopScroll_Item.Evt_Purchase_Btn 1", "wait 0.1");
         Assert.True(DataManager.m_ISPRO);
+        Assert.Equal(150000ul, DataManager.m_nPointTotal);   // the full version brings 100,000 points
         Assert.Equal(8, Items().Count);
         Assert.Equal(LanguageManager.STR_SHOP_NAME_POINT_1000, Items()[0].m_lbItemName.text);
         Assert.False(Items()[2].m_btnBuy.isEnabled);   // the rebuilt list still knows electro is held
@@ -116,6 +117,6 @@ public class ShopTests
 
         game.Start();
         Assert.True(DataManager.m_ISPRO);
-        Assert.Equal(50000ul, DataManager.m_nPointTotal);
+        Assert.Equal(150000ul, DataManager.m_nPointTotal);
     }
 }

@@ -59,7 +59,7 @@ public class StoryTests
     public void Clears_open_later_stories_but_three_to_five_need_the_full_version()
     {
         using var game = new GameHost();
-        // Four cleared stages (600 kills) and a bought full version (the store answers unpaid) set directly.
+        // Four cleared stages (600 kills) set directly.
         DataManager.m_nStoryClearNum = 4;
         string shown = Open_Select(game);
         Assert.Contains("button m_btnGirl_2\n", shown);
@@ -67,7 +67,7 @@ public class StoryTests
         Assert.DoesNotContain("label m_lbPoint_", shown);   // cleared prices and the lite version's locked ones hidden
 
         game.Run("press StoryGUI_Ctrl.Evt_Btn_Main", "wait 2");   // the main menu reloads the saved data
-        DataManager.m_ISPRO = true;
+        game.Buy_Pro();
         DataManager.m_nStoryClearNum = 2;
         shown = Open_Select(game);
         Assert.Contains("button m_btnGirl_3\n", shown);
@@ -113,6 +113,7 @@ public class StoryTests
         Assert.Equal(1ul, DataManager.m_nPointTotal);
         Assert.Contains("label m_Lb_Point: x1\n", shown);
         Assert.Contains("bar m_barNormal 0.01", shown);
+        Assert.DoesNotContain("label Label: X1", game.Run("wait 1.1", "show"));   // the kill's point effect has ended
 
         for (int i = 0; i < 120 && DataManager.m_nGameState == DataManager.GAME_STATE.PLAY; i++) game.Run("wait 1");
         Assert.True(DataManager.m_fHealth <= 0);
@@ -129,10 +130,10 @@ public class StoryTests
     public void Each_full_version_story_sends_its_own_mosquito_kind()
     {
         using var game = new GameHost();
+        game.Buy_Pro();
         foreach (var (story, kind) in new[] { (3, "Mosquito_Ego_Ctrl"), (4, "Mosquito_Robot_Ctrl"), (5, "Mosquito_Ship_Ctrl") })
         {
-            // Full version and four clears set directly (the main menu reloads the saves each time).
-            DataManager.m_ISPRO = true;
+            // Four clears set directly (the main menu reloads the saves each time).
             DataManager.m_nStoryClearNum = 4;
             Open_Select(game);
             string shown = game.Run("press StoryGUI_Ctrl.Evt_Select_Girl_Btn_" + story, "press StoryGUI_Ctrl.Evt_Btn_Skip", "wait 2.5", "show");

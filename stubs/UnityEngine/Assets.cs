@@ -84,7 +84,6 @@ namespace UnityEngine
     {
         public static readonly List<string> s_lstPlayed = new List<string>();
 
-        public AudioClip clip;
         public bool loop;
         bool m_bPlaying;
         float m_fStart;

@@ -45,7 +45,6 @@ namespace UnityEngine
             s_fRealTime += dt;
 
             s_fFixedTime += scaled;
-            Time.deltaTime = Time.fixedDeltaTime;
             while (s_fFixedTime >= Time.fixedDeltaTime - 1e-6f)
             {
                 s_fFixedTime -= Time.fixedDeltaTime;
@@ -53,7 +52,6 @@ namespace UnityEngine
                 Physics2D.Simulate();
             }
 
-            Time.deltaTime = scaled;
             foreach (MonoBehaviour mb in Live<MonoBehaviour>())
                 if (!mb.m_bStarted) { mb.m_bStarted = true; Call(mb, "Start"); }
             foreach (MonoBehaviour mb in Live<MonoBehaviour>())

@@ -79,8 +79,6 @@ namespace UnityEngine
         internal readonly List<Component> m_lstComponents = new List<Component>();
         internal bool m_bActiveSelf = true;
 
-        public GameObject() : this("New Game Object") { }
-
         public GameObject(string name)
         {
             this.name = name;
@@ -91,7 +89,6 @@ namespace UnityEngine
         public Transform transform => (Transform)m_lstComponents[0];
         public GameObject gameObject => this;
 
-        public bool activeSelf => m_bActiveSelf;
         public bool activeInHierarchy => !m_bDestroyed && m_bActiveSelf && (transform.m_Parent is null || transform.m_Parent.gameObject.activeInHierarchy);
 
         // Read as activeInHierarchy, set as SetActive.
@@ -182,7 +179,6 @@ namespace UnityEngine
         public override string name { get => m_GameObject.name; set => m_GameObject.name = value; }
 
         public T GetComponent<T>() where T : class => m_GameObject.GetComponent<T>();
-        public Component GetComponent(string type) => m_GameObject.GetComponent(type);
 
         internal bool m_bAwoken;
         internal bool m_bStarted;
@@ -212,7 +208,7 @@ namespace UnityEngine
         public void CancelInvoke(string methodName) => Engine.CancelInvokes(this, methodName);
     }
 
-    public class Transform : Component, IEnumerable
+    public class Transform : Component
     {
         internal Transform m_Parent;
         internal readonly List<Transform> m_lstChildren = new List<Transform>();
@@ -248,7 +244,6 @@ namespace UnityEngine
         public int childCount => m_lstChildren.Count;
         public int GetChildCount() => m_lstChildren.Count;
         public Transform GetChild(int index) => m_lstChildren[index];
-        public IEnumerator GetEnumerator() => m_lstChildren.ToArray().GetEnumerator();
 
         public void Translate(Vector3 translation) => position = position + translation;
         public void Rotate(Vector3 eulers) => Rotate(eulers.x, eulers.y, eulers.z);
@@ -258,8 +253,7 @@ namespace UnityEngine
     [AttributeUsage(AttributeTargets.Field, AllowMultiple = true)]
     public class HeaderAttribute : Attribute
     {
-        public readonly string header;
-        public HeaderAttribute(string header) { this.header = header; }
+        public HeaderAttribute(string header) { }
     }
 }
 

@@ -4,11 +4,11 @@ using System;
 
 namespace UnityEngine
 {
-    public enum RuntimePlatform { WindowsEditor, Android, IPhonePlayer }
+    public enum RuntimePlatform { Android }
 
     public enum SystemLanguage { Chinese, English, Japanese, Korean, ChineseSimplified, ChineseTraditional, Unknown }
 
-    public enum KeyCode { None, Escape }
+    public enum KeyCode { Escape }
 
     public static class Application
     {
@@ -24,7 +24,6 @@ namespace UnityEngine
     public static class Time
     {
         public static float timeScale = 1f;
-        public static float deltaTime;
         public static float fixedDeltaTime = 0.02f;
     }
 
