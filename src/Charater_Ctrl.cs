@@ -387,6 +387,7 @@ public class Charater_Ctrl : MonoBehaviour {
 	public void Req_Load_CharacterInfo_From_Story( DataManager.CharacterSlot_Info CharacterInfo )
 	{
 		Load_Charater_From_Info( CharacterInfo );
+		Activate_Body_Collider();
 	}
 
 

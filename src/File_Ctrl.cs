@@ -112,6 +112,9 @@ public class File_Ctrl : MonoBehaviour {
     {
         string      Path = Application.persistentDataPath + "/ItemData.dat";
 
+        // No item file keeps the counts as they are.
+        if (!File.Exists(Path)) return;
+
         BinaryFormatter     formatter = new BinaryFormatter();
         FileStream          file = File.Open(Path, FileMode.Open);
 

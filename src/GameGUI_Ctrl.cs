@@ -327,8 +327,12 @@ public class GameGUI_Ctrl : MonoBehaviour
 	{
 		m_cItemCtrl.Req_Activate_Heath();
 		DataManager.m_nMedicCnt--;
-		// Health is not capped here, so a value above 100 can overfill the bar's range.
+		// Health is capped at 100, the bar's full value.
 		DataManager.m_fHealth += 50.0f;
+		if( DataManager.m_fHealth > 100.0f )
+		{
+			DataManager.m_fHealth = 100.0f;
+		}
 		Req_UpdateGUI_Status();
 		Update_ItemBtn_State();
 

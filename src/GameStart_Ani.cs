@@ -33,7 +33,7 @@ public class GameStart_Ani : MonoBehaviour {
     }
     public void Evt_ChangeAlpha_Down_Start( )             // Alpha 값을 감소시켜주는 Invoke를 주는 함수
     {
-        Set_Alpha( 0.0f );
+        Set_Alpha( 1.0f );
         m_fAlphaOffset = -0.033f;
         InvokeRepeating("Invoke_Back_Transparent", 0.0f, 0.0165f );
     }

@@ -29,8 +29,8 @@ public class RushTime_Ani : MonoBehaviour
 
 	public void Evt_ChangeAlpha_Down_Start()
 	{
-		// Starts at zero and steps down, so alpha goes negative until stopped.
-		Set_Alpha( 0.0f );
+		// Starts at full and steps down to about zero in roughly 30 steps.
+		Set_Alpha( 1.0f );
 		m_fAlphaOffset										= -0.033f;
 		this.InvokeRepeating( "Invoke_Back_Transparent", 0.0f, 0.0165f );
 	}

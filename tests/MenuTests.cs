@@ -120,6 +120,11 @@ public class MenuTests
         game.Run("press MainGUI_Ctrl.Evt_Btn_Setup", "press MainGUI_Ctrl.Evt_Btn_SetupExit");
         Assert.DoesNotContain("button m_btnBuyPro", game.Run("show"));
         Assert.Contains("refused: m_btnBuyPro is hidden", game.Run("press MainGUI_Ctrl.Evt_Btn_ProLink"));
+
+        // The item file lost (the app killed during its first saves): the game still starts with the rest kept.
+        File.Delete(Path.Combine(game.m_strData, "ItemData.dat"));
+        Assert.Contains("screen MainGUI_Ctrl", game.Start() + game.Run("show"));
+        Assert.Equal(100450UL, DataManager.m_nPointTotal);
     }
 
     // Issue 10: the back key acts as each screen's main button.

@@ -13,6 +13,15 @@ public class StoryTests
     static string Line(System.Collections.Generic.List<DataManager.Word_Info> words, int n) =>
         ": " + words[n].m_strWord.Replace("\n", " | ") + "\n";
 
+    /// <summary>Plays a fade effect to its end and returns the lowest alpha its backdrop took.</summary>
+    static float Lowest_Alpha(GameHost game, Animator effect, UITexture back)
+    {
+        Assert.True(effect.gameObject.activeInHierarchy);
+        float lowest = back.color.a;
+        while (effect.gameObject.activeInHierarchy) { game.Run("wait 0.05"); lowest = Math.Min(lowest, back.color.a); }
+        return lowest;
+    }
+
     [Fact]
     public void Story_one_is_open_its_dialogue_advances_by_taps_and_main_goes_back()
     {
@@ -104,7 +113,11 @@ public class StoryTests
     {
         using var game = new GameHost();
         Open_Select(game);
-        string shown = game.Run("press StoryGUI_Ctrl.Evt_Select_Girl_Btn_1", "press StoryGUI_Ctrl.Evt_Btn_Skip", "wait 2.5", "show");
+        game.Run("press StoryGUI_Ctrl.Evt_Select_Girl_Btn_1", "press StoryGUI_Ctrl.Evt_Btn_Skip");
+        // The opening backdrop fades in, then out from visible to clear, never below.
+        GameGUI_Ctrl gui = game.Scene.Get<GameGUI_Ctrl>();
+        Assert.True(Lowest_Alpha(game, gui.m_aniStartEffect, gui.m_aniStartEffect.GetComponent<GameStart_Ani>().m_texBack) > -0.1f);
+        string shown = game.Run("wait 0.9", "show");
         Assert.Contains("mosquito Mosquito_Ctrl", shown);
         Assert.All(shown.Split('\n').Where(l => l.StartsWith("mosquito ")), l => Assert.StartsWith("mosquito Mosquito_Ctrl (", l));
 
@@ -139,6 +152,9 @@ public class StoryTests
             string shown = game.Run("press StoryGUI_Ctrl.Evt_Select_Girl_Btn_" + story, "press StoryGUI_Ctrl.Evt_Btn_Skip", "wait 2.5", "show");
             Assert.Contains("mosquito " + kind + " (", shown);
             Assert.All(shown.Split('\n').Where(l => l.StartsWith("mosquito Mosquito_")), l => Assert.StartsWith("mosquito " + kind, l));   // ships carry harvesters
+            // Story 4's girl stands in pose 2: its body colliders take the touches.
+            Charater_Ctrl girl = game.Scene.Get<Charater_Ctrl>();
+            Assert.Equal(story == 4, girl.m_objCollider_Body_2.activeInHierarchy && !girl.m_objCollider_Body_1.activeInHierarchy);
             game.Run("press GameGUI_Ctrl.Evt_Btn_Main", "press GameGUI_Ctrl.Evt_Btn_MainOK", "wait 2");
         }
     }
@@ -179,6 +195,7 @@ public class StoryTests
         Assert.True(gui.m_aniRushEffect.gameObject.activeInHierarchy);
         Assert.Contains("bar m_barNormal 1.00", shown);
         Assert.Contains("bar m_barRush 0.00", shown);
+        Assert.True(Lowest_Alpha(game, gui.m_aniRushEffect, gui.m_aniRushEffect.GetComponent<RushTime_Ani>().m_texBack) > -0.1f);
 
         game.Swat<Mosquito_Ctrl>(() => DataManager.m_nGameState != DataManager.GAME_STATE.PLAY);
         Assert.Equal(150ul, DataManager.m_nPointPlay);
