@@ -5,7 +5,7 @@ using UnityEngine;
 using Xunit;
 using PART = DataManager.CUSTOM_PARTS_KIND;
 
-// Job 7 (dress-up), job 8 (custom game), issue 3 (purchase rules, stage bonus), issue 4 (slot save), issue 6 (best score).
+// The dress-up screen (purchase rules, slot save) and the custom game (stage bonus, best score).
 public class CustomTests
 {
     static void Open_DressUp(GameHost game) =>
@@ -110,7 +110,7 @@ public class CustomTests
         Assert.Equal("BACKGROUND_3", game.Scene.Get<GameManager>().m_sprBackground.sprite.name);
         Assert.Equal(0ul, DataManager.m_nPointTotal);
 
-        // Issue 4: SAVE_FILE CHARACTER_SLOT (the Save button) writes background and pose to the slot file.
+        // SAVE_FILE CHARACTER_SLOT (the Save button) writes background and pose to the slot file.
         game.Run("press CustomGUI_Ctrl.Evt_Btn_Save");
         game.Start();
         Assert.Equal(3, DataManager.m_lstCustomCharacterSlot[0].m_nBackNum);
@@ -243,7 +243,7 @@ public class CustomTests
         Assert.False(Shown(Items()[0].m_btnPurchase));
     }
 
-    // ---- Job 8: custom game ----
+    // ---- Custom game ----
 
     // Swats one normal mosquito.
     static void Swat_One(GameHost game)

@@ -13,7 +13,7 @@ public class MenuTests
         return pages.Count(p => p.activeInHierarchy) == 1 ? System.Array.FindIndex(pages, p => p.activeInHierarchy) + 1 : 0;
     }
 
-    // Job 2: setup panel, credits, help pages.
+    // Setup panel, credits, help pages.
     [Fact]
     public void Setup_credits_and_help_pages_open_and_close()
     {
@@ -48,7 +48,7 @@ public class MenuTests
         Assert.True(main.m_btnStory.gameObject.activeInHierarchy);
     }
 
-    // Job 2: sound and music switches act and are saved at once, without leaving setup.
+    // Sound and music switches act and are saved at once, without leaving setup.
     [Fact]
     public void Sound_and_music_switches_are_saved_at_once_and_kept_after_restart()
     {
@@ -76,7 +76,7 @@ public class MenuTests
         Assert.Contains("music m_AudMain", game.Run("press MainGUI_Ctrl.Evt_Btn_Music", "show"));
     }
 
-    // Issue 2: the device language picks the text; any other language is English.
+    // The device language picks the text; any other language is English.
     [Fact]
     public void Device_language_picks_Korean_Chinese_Japanese_and_English_for_any_other()
     {
@@ -97,7 +97,7 @@ public class MenuTests
         }
     }
 
-    // Job 10: saves kept across restarts, and the link to the full version's store page.
+    // Saves kept across restarts, and the link to the full version's store page.
     [Fact]
     public void Points_items_full_version_and_name_are_kept_across_restarts()
     {
@@ -127,7 +127,7 @@ public class MenuTests
         Assert.Equal(100450UL, DataManager.m_nPointTotal);
     }
 
-    // Issue 10: the back key acts as each screen's main button.
+    // The back key acts as each screen's main button.
     [Fact]
     public void Back_key_returns_from_shop_and_dress_up_to_the_main_menu_and_pauses_play()
     {
@@ -150,7 +150,7 @@ public class MenuTests
         Assert.True(game.Scene.Get<GameGUI_Ctrl>().m_objMainMenuGUI.activeInHierarchy);
     }
 
-    // Issue 10: the story help shows on the first visit to the stories only, even after the dress-up screen.
+    // The story help shows on the first visit to the stories only, even after the dress-up screen.
     [Fact]
     public void Story_help_shows_the_first_time_the_stories_open_even_after_dress_up()
     {

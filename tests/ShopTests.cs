@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
 
-// Job 9 (shop), issue 7 (points for an ad), issue 8 (full version and point packs through the store).
+// The shop: points for an ad, the full version and point packs through the store, items for points.
 public class ShopTests
 {
     // Shop list order: 1 full version, 2 and 3 point packs, 4 electro, 5 bat, 6 missile, 7 spray, 8 flash, 9 medic.
