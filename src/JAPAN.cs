@@ -170,8 +170,8 @@ public static class JAPAN
         // The point amount here is formatted the same way as the purchase entries. Under an
         // English culture 100000 becomes "100,000".
         LanguageManager.STR_SHOP_CONTENT_PRO = "-ストーリーキャラクター３人アンロック \n-広告なし \n-" + 100000.ToString("n0") + " ポイントの提供";
-        // These amounts have to match lines 134 and 135, which show the same 50000 and 500000
-        // values in the item name.
+        // These amounts have to match STR_SHOP_NAME_POINT_1000 and STR_SHOP_NAME_POINT_2000, which
+        // show the same 50000 and 500000 values in the item name.
         LanguageManager.STR_SHOP_CONTENT_POINT_1000 = "-" + 50000.ToString("n0") + " ポイントの購入";
         LanguageManager.STR_SHOP_CONTENT_POINT_2000 = "-" + 500000.ToString("n0") + " ポイントの購入";
         // The enemy names used in shop text (ロボット蚊, 蚊戦艦モギ, ふつうの蚊, スポーツ蚊, 分身する蚊) also appear as

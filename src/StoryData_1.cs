@@ -250,8 +250,8 @@ public static class StoryData_1
 	
 	
 	/// <summary>
-	/// Fills the face list by index. fs0 matches m_NormalFace, and fs3 matches m_HeadFace and
-	/// m_Face_ShameOver. Anything that refers to a face by index depends on this order.
+	/// Fills the face list by index. fs0 matches m_NormalFace. Anything that refers to a face by
+	/// index depends on this order.
 	/// </summary>
 	public static void Init_Face_Story()
 	{

@@ -223,9 +223,7 @@ public class StoryData_5 : MonoBehaviour {
         m_Story_Chrarcter.m_DangerFace.m_nEye_Num_1 = 3;        m_Story_Chrarcter.m_DangerFace.m_nEye_Num_2 = 7;
         m_Story_Chrarcter.m_DangerFace.m_nMouth_Num = 8;      m_Story_Chrarcter.m_DangerFace.m_nBrows_Num = 6; m_Story_Chrarcter.m_DangerFace.m_nCheek_Num = 2;
 
-        // The Bitten face uses the same eye, mouth and brows values as the HealthOver ending face
-        // (9, 9, 9 against 9, 9, 6 only differing in mouth), and matches face index 0 below
-        // exactly.
+        // The Bitten face matches face index 0 below exactly.
         m_Story_Chrarcter.m_BittenFace.m_nEye_Num_1 = 9;      m_Story_Chrarcter.m_BittenFace.m_nEye_Num_2 = 9;
         m_Story_Chrarcter.m_BittenFace.m_nMouth_Num = 9;      m_Story_Chrarcter.m_BittenFace.m_nBrows_Num = 3;   m_Story_Chrarcter.m_BittenFace.m_nCheek_Num = 2;
 
