@@ -148,7 +148,7 @@ public class Charater_Ctrl : MonoBehaviour {
 		Activate_Body_Collider();
 	}
 	
-	public void Req_Release_Custom_Parts( DataManager.CUSTOM_PARTS_KIND CustomKind, int m_nPartKind  )
+	public void Req_Release_Custom_Parts( DataManager.CUSTOM_PARTS_KIND CustomKind, int PartKind  )
 	{
 		switch( CustomKind )
 		{
@@ -163,12 +163,12 @@ public class Charater_Ctrl : MonoBehaviour {
 			break;
 			
 		case DataManager.CUSTOM_PARTS_KIND.ACC:
-			if( m_nPartKind == 1 )
+			if( PartKind == 1 )
 			{
 				m_HairPinInfo.m_Equip = false;
 				m_sprHairPin.gameObject.SetActive( false );
 			}
-			else if( m_nPartKind == 2 )
+			else if( PartKind == 2 )
 			{
 				m_GlassesInfo.m_Equip = false;
 				m_sprGlasses.gameObject.SetActive( false );
@@ -255,7 +255,6 @@ public class Charater_Ctrl : MonoBehaviour {
 	public void Req_Change_Face( DataManager.EMOTION_KIND Kind )
 	{
 		m_nFaceKind = Kind;
-		Face_Ctrl NowFace = Get_FaceCtrl_By_Kind( m_nFaceKind );
 
 		Change_Face();
 	}
@@ -673,14 +672,11 @@ public class Charater_Ctrl : MonoBehaviour {
 		
 		if( m_nFaceRestoreTiming >= 60 )
 		{
-			// Each hit sets the count to 10, so the body moves five times left and five times
-			// right by 0.015 and ends where it started, at the origin. Once the count reaches
-			// zero, every tick pins the position back to the origin.
 			m_nFaceRestoreTiming = 0;
 			
 			// The resting face turns to DANGER when health is at or below a third of 100 or shame
 			// is at or above 70. Otherwise it is NORMAL.
-			if( DataManager.m_fHealth <= 33.333332f || DataManager.m_fShame >= 70 )
+			if( DataManager.m_fHealth <= 100f / 3f || DataManager.m_fShame >= 70 )
 			{
 				m_nFaceKind = DataManager.EMOTION_KIND.DANGER;
 			}
@@ -695,6 +691,9 @@ public class Charater_Ctrl : MonoBehaviour {
 	
 	private void Invoke_Shake_Body()
 	{
+		// Each hit sets the count to 10, so the body moves five times left and five times
+		// right by 0.015 and ends where it started, at the origin. Once the count reaches
+		// zero, every tick pins the position back to the origin.
 		if( m_nShakeCount > 0 )
 		{
 			if( m_nShakeCount%2 == 0 )

@@ -600,7 +600,7 @@ public class CustomGUI_Ctrl : MonoBehaviour
         // them apart.
         if (FaceKind == DataManager.CUSTOM_FACE_KIND.EYE_1 || FaceKind == DataManager.CUSTOM_FACE_KIND.EYE_2)
         {
-            strPath = strPath = "Image/GUI/CustomGUI/FACE_PARTS/EYE";
+            strPath = "Image/GUI/CustomGUI/FACE_PARTS/EYE";
         }
         else
         {

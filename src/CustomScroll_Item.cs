@@ -140,11 +140,11 @@ public class CustomScroll_Item : MonoBehaviour
                 m_cGameManager.Req_Apply_Custom_Parts(m_CustomKind, m_nPartKind, m_nNumber);
                 break;
             case MODE.CHARACTER_SLOT: //저장 슬롯
+                // The slot number must be stored before the load request, which reads it from
+                // DataManager.
                 DataManager.m_CustomCharacterSlotNum = m_nNumber;
                 m_cGameManager.Req_Load_CharacterInfo_From_Slot();
                 break;
-            // The slot number must be stored before the load request, which reads it from
-            // DataManager.
             case MODE.CUSTOM_FACE: //커스텀 파츠의 표정부분만.. 약간 하드코딩이긴하다.
                 m_cCharacterCtrl.Req_Apply_Custom_Face(m_CustomFacekind, m_nNumber);
                 break;

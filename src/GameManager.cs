@@ -172,9 +172,9 @@ public class GameManager : MonoBehaviour
         }
     }
 
-    public void Req_Release_Custom_Parts(DataManager.CUSTOM_PARTS_KIND CustomKind, int m_nPartKind)
+    public void Req_Release_Custom_Parts(DataManager.CUSTOM_PARTS_KIND CustomKind, int PartKind)
     {
-        m_cCharacter.Req_Release_Custom_Parts(CustomKind, m_nPartKind);
+        m_cCharacter.Req_Release_Custom_Parts(CustomKind, PartKind);
     }
 
     public void Req_Load_CharacterInfo_From_Slot()
