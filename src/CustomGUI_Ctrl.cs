@@ -529,7 +529,7 @@ public class CustomGUI_Ctrl : MonoBehaviour
     {
         DestroyScroll();
 
-        m_ObjScroll_Grid_Inst = (GameObject)Instantiate(m_ObjScroll_Grid);
+        m_ObjScroll_Grid_Inst = Instantiate(m_ObjScroll_Grid);
         m_ObjScroll_Grid_Inst.transform.parent = m_ObjScroll_Grid.transform.parent;
         m_ObjScroll_Grid_Inst.transform.position = m_ObjScroll_Grid.transform.position;
         m_ObjScroll_Grid_Inst.transform.localScale = m_ObjScroll_Grid.transform.localScale;
@@ -546,7 +546,7 @@ public class CustomGUI_Ctrl : MonoBehaviour
             {
                 for (int nItemNum = 0; nItemNum < txtInfo.Length; nItemNum++)
                 {
-                    GameObject objScrollItem = (GameObject)Instantiate(m_ObjScroll_Item);
+                    GameObject objScrollItem = Instantiate(m_ObjScroll_Item);
                     objScrollItem.GetComponent<CustomScroll_Item>().Initialize(Kind, 0, txtInfo[nItemNum], nItemNum + 1);
                     objScrollItem.transform.parent = m_ObjScroll_Grid_Inst.transform;
                     objScrollItem.transform.localScale = new Vector3(1, 1, 1);
@@ -569,7 +569,7 @@ public class CustomGUI_Ctrl : MonoBehaviour
                 {
                     for (int nItemNum = 0; nItemNum < txtInfo.Length; nItemNum++)
                     {
-                        GameObject objScrollItem = (GameObject)Instantiate(m_ObjScroll_Item);
+                        GameObject objScrollItem = Instantiate(m_ObjScroll_Item);
                         // Item numbers start from 1 inside each folder, so one item is identified
                         // by kind, folder number and item number together.
                         objScrollItem.GetComponent<CustomScroll_Item>().Initialize(Kind, nKindNum, txtInfo[nItemNum], nItemNum + 1);
@@ -589,7 +589,7 @@ public class CustomGUI_Ctrl : MonoBehaviour
     {
         DestroyScroll();
 
-        m_ObjScroll_Grid_Inst = (GameObject)Instantiate(m_ObjScroll_Grid);
+        m_ObjScroll_Grid_Inst = Instantiate(m_ObjScroll_Grid);
         m_ObjScroll_Grid_Inst.transform.parent = m_ObjScroll_Grid.transform.parent;
         m_ObjScroll_Grid_Inst.transform.position = m_ObjScroll_Grid.transform.position;
         m_ObjScroll_Grid_Inst.transform.localScale = m_ObjScroll_Grid.transform.localScale;
@@ -612,7 +612,7 @@ public class CustomGUI_Ctrl : MonoBehaviour
         {
             for (int nItemNum = 0; nItemNum < txtInfo.Length; nItemNum++)
             {
-                GameObject objScrollItem = (GameObject)Instantiate(m_ObjScroll_Item);
+                GameObject objScrollItem = Instantiate(m_ObjScroll_Item);
                 objScrollItem.GetComponent<CustomScroll_Item>().InitializeFace(FaceKind, txtInfo[nItemNum], nItemNum + 1);
                 objScrollItem.transform.parent = m_ObjScroll_Grid_Inst.transform;
                 objScrollItem.transform.localScale = new Vector3(1, 1, 1);
@@ -637,21 +637,21 @@ public class CustomGUI_Ctrl : MonoBehaviour
         if (ScrollMode == CustomScroll_Item.MODE.CHARACTER_SLOT)
             nTotalCount = DataManager.m_lstCustomCharacterSlot.Count;
 
-        m_ObjScroll_Grid_Inst = (GameObject)Instantiate(m_ObjScroll_Grid);
+        m_ObjScroll_Grid_Inst = Instantiate(m_ObjScroll_Grid);
         m_ObjScroll_Grid_Inst.transform.parent = m_ObjScroll_Grid.transform.parent;
         m_ObjScroll_Grid_Inst.transform.position = m_ObjScroll_Grid.transform.position;
         m_ObjScroll_Grid_Inst.transform.localScale = m_ObjScroll_Grid.transform.localScale;
         m_ObjScroll_Grid_Inst.SetActive(true);
 
 
-        GameObject objScrollItem_AddSlot = (GameObject)Instantiate(m_ObjScroll_Item);
+        GameObject objScrollItem_AddSlot = Instantiate(m_ObjScroll_Item);
         objScrollItem_AddSlot.GetComponent<CustomScroll_Item>().Initialize_AddSlot(ScrollMode);
         objScrollItem_AddSlot.transform.parent = m_ObjScroll_Grid_Inst.transform;
         objScrollItem_AddSlot.transform.localScale = new Vector3(1, 1, 1);
         objScrollItem_AddSlot.SetActive(true);
         for (int nSlotNum = 0; nSlotNum < nTotalCount; nSlotNum++)
         {
-            GameObject objScrollItem = (GameObject)Instantiate(m_ObjScroll_Item);
+            GameObject objScrollItem = Instantiate(m_ObjScroll_Item);
             objScrollItem.GetComponent<CustomScroll_Item>().Initialize_Slot(ScrollMode, nSlotNum);
             objScrollItem.transform.parent = m_ObjScroll_Grid_Inst.transform;
             objScrollItem.transform.localScale = new Vector3(1, 1, 1);

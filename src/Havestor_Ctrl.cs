@@ -202,7 +202,7 @@ public class Havestor_Ctrl : MonoBehaviour
 
     private void Create_Sucking_Effect()
     {
-        GameObject effect = Instantiate(m_objSuckingEffect) as GameObject;
+        GameObject effect = Instantiate(m_objSuckingEffect);
         effect.SetActive(true);
         effect.transform.parent = m_objSuckingEffect.transform.parent;
         effect.transform.localScale = m_objSuckingEffect.transform.localScale;
@@ -217,7 +217,7 @@ public class Havestor_Ctrl : MonoBehaviour
 
     private void Create_Killed_Effect()
     {
-        GameObject effect = Instantiate(m_objKilledEffect) as GameObject;
+        GameObject effect = Instantiate(m_objKilledEffect);
         effect.SetActive(true);
         effect.transform.localScale = m_objKilledEffect.transform.localScale;
         effect.transform.position = m_objKilledEffect.transform.position;
@@ -262,7 +262,7 @@ public class Havestor_Ctrl : MonoBehaviour
 
     private void Init_HealthBar()
     {
-        m_barHealth_Int = Instantiate(m_barHealth_Ref) as UIProgressBar;
+        m_barHealth_Int = Instantiate(m_barHealth_Ref);
         m_barHealth_Int.gameObject.SetActive(true);
         m_barHealth_Int.transform.parent = m_barHealth_Ref.transform.parent;
         m_barHealth_Int.transform.localScale = m_barHealth_Ref.transform.localScale;

@@ -97,7 +97,7 @@ public class Itme_Ctrl : MonoBehaviour
 		GameObject EF;
 		
 		// effect 생성
-		EF = (GameObject)Instantiate(objEffect);	
+		EF = Instantiate(objEffect);	
 		EF.SetActive(true);
 		// The clone takes the template's parent and scale, and is then placed at Pos in world
 		// space. Auto_EffectDestroyer must be on every effect template.

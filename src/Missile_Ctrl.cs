@@ -107,7 +107,7 @@ public class Missile_Ctrl : MonoBehaviour
 
     void Create_Killed_Effect()
     {
-        GameObject objKilled_Effect = Instantiate(m_objExploEffect) as GameObject;
+        GameObject objKilled_Effect = Instantiate(m_objExploEffect);
         objKilled_Effect.SetActive(true);
         objKilled_Effect.transform.localScale = m_objExploEffect.transform.localScale;
         objKilled_Effect.transform.position = m_cTransform.position;

@@ -64,7 +64,7 @@ public class Mosquito_Ctrl : MonoBehaviour
         // kills in one call.
         m_fHealth = 1.0f;
 
-        // Tint shown while biting. hexToColor is not shown.
+        // Tint shown while biting.
         m_colBitten = DataManager.hexToColor("FFB0B0FF", false);
 
         m_fDist_Rate = 1.0f;
@@ -205,7 +205,7 @@ public class Mosquito_Ctrl : MonoBehaviour
 
     void Create_Killed_Effect()
     {
-        GameObject objKilled_Effect = Instantiate(m_objKilledEffect) as GameObject;
+        GameObject objKilled_Effect = Instantiate(m_objKilledEffect);
         objKilled_Effect.SetActive(true);
         objKilled_Effect.transform.localScale = m_objKilledEffect.transform.localScale;
         objKilled_Effect.transform.position = m_objKilledEffect.transform.position;
@@ -223,7 +223,7 @@ public class Mosquito_Ctrl : MonoBehaviour
         to.z = 0.0f;
         m_objPointEffect_Int.transform.position = to;
 
-        UILabel Point_Label = (UILabel)m_objPointEffect_Int.transform.GetChild(0).GetComponent<UILabel>();
+        UILabel Point_Label = m_objPointEffect_Int.transform.GetChild(0).GetComponent<UILabel>();
         Point_Label.text = "X" + 1.ToString();
 
         // A normal kill is worth 1 point, and the label text matches it.
@@ -301,7 +301,7 @@ public class Mosquito_Ctrl : MonoBehaviour
 
     void Init_HealthBar()
     {
-        m_barHealth_Int = Instantiate(m_barHealth_Ref) as UIProgressBar;
+        m_barHealth_Int = Instantiate(m_barHealth_Ref);
         m_barHealth_Int.gameObject.SetActive(true);
         m_barHealth_Int.transform.parent = m_barHealth_Ref.transform.parent;
         m_barHealth_Int.transform.localScale = m_barHealth_Ref.transform.localScale;

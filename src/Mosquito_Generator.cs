@@ -92,7 +92,7 @@ public class Mosquito_Generator : MonoBehaviour {
 		m_nTotalCnt = 100;
 		m_nScreenMaxCnt = 5;
 		// Spawns at most one insect every 0.3 s, starting at once.
-		InvokeRepeating("Invoke_Generate_Mosquito_Story_Play", (float)0.0f, (float)(0.3f));
+		InvokeRepeating("Invoke_Generate_Mosquito_Story_Play", 0.0f, 0.3f);
 		
 		Update_StageBar();
 	}
@@ -103,7 +103,7 @@ public class Mosquito_Generator : MonoBehaviour {
 		m_bStoryPlay = false;
 		// Custom mode keeps no kill target. Spawning is limited only by on-screen count and score,
 		// checked every 0.5 s.
-		InvokeRepeating("Invoke_Generate_Mosquito_Custom", (float)0.0f, (float)(0.5f));
+		InvokeRepeating("Invoke_Generate_Mosquito_Custom", 0.0f, 0.5f);
 	}
 	
 	public void Req_GameOver()
@@ -479,7 +479,7 @@ public class Mosquito_Generator : MonoBehaviour {
 		Mosquito_Ctrl cMosquito;
 		// Each insect is cloned from its inactive template, parented under m_objMosquitos,
 		// initialised, and only then activated and tracked.
-		cMosquito = (Mosquito_Ctrl)Instantiate(m_cMosquito_Normal);
+		cMosquito = Instantiate(m_cMosquito_Normal);
 		cMosquito.transform.parent = m_objMosquitos.transform;
 		cMosquito.Initialize();
 		cMosquito.gameObject.SetActive(true);
@@ -489,7 +489,7 @@ public class Mosquito_Generator : MonoBehaviour {
 	void Create_Speed_Mosquito()
 	{
 		Mosquito_Speed_Ctrl cMosquito;
-		cMosquito = (Mosquito_Speed_Ctrl)Instantiate(m_cMosquito_Speed);
+		cMosquito = Instantiate(m_cMosquito_Speed);
 		cMosquito.transform.parent = m_objMosquitos.transform;
 		cMosquito.Initialize();
 		cMosquito.gameObject.SetActive(true);
@@ -499,7 +499,7 @@ public class Mosquito_Generator : MonoBehaviour {
 	void Create_Ego_Mosquito()
 	{
 		Mosquito_Ego_Ctrl cMosquito;
-		cMosquito = (Mosquito_Ego_Ctrl)Instantiate(m_cMosquito_Ego);
+		cMosquito = Instantiate(m_cMosquito_Ego);
 		cMosquito.transform.parent = m_objMosquitos.transform;
 		cMosquito.Initialize();
 		cMosquito.gameObject.SetActive(true);
@@ -509,7 +509,7 @@ public class Mosquito_Generator : MonoBehaviour {
 	void Create_Robot_Mosquito()
 	{
 		Mosquito_Robot_Ctrl cMosquito;
-		cMosquito = (Mosquito_Robot_Ctrl)Instantiate(m_cMosquito_Robot);
+		cMosquito = Instantiate(m_cMosquito_Robot);
 		cMosquito.transform.parent = m_objMosquitos.transform;
 		cMosquito.Initialize();
 		cMosquito.gameObject.SetActive(true);
@@ -519,7 +519,7 @@ public class Mosquito_Generator : MonoBehaviour {
 	void Create_Ship_Mosquito()
 	{
 		Mosquito_Ship_Ctrl cMosquito;
-		cMosquito = (Mosquito_Ship_Ctrl)Instantiate(m_cMosquito_Ship);
+		cMosquito = Instantiate(m_cMosquito_Ship);
 		cMosquito.transform.parent = m_objMosquitos.transform;
 		cMosquito.Initialize();
 		cMosquito.gameObject.SetActive(true);
@@ -540,7 +540,7 @@ public class Mosquito_Generator : MonoBehaviour {
 		// on, kills fill the rush bar at kills/50.
 		if(m_barNormal.value < 1.0f)
 		{
-			m_barNormal.value = (float)m_nKillCnt/(float)100;
+			m_barNormal.value = (float)m_nKillCnt/100;
 			
 			if(m_barNormal.value >= 1.0f)
 			{
@@ -549,12 +549,12 @@ public class Mosquito_Generator : MonoBehaviour {
 				m_nTotalCnt = 50;
 				m_nScreenMaxCnt = 10;
 				CancelInvoke("Invoke_Generate_Mosquito_Story_Play");
-				InvokeRepeating("Invoke_Generate_Mosquito_Story_Play", (float)0.0f, (float)(0.3f));
+				InvokeRepeating("Invoke_Generate_Mosquito_Story_Play", 0.0f, 0.3f);
 			}
 		}
 		else
 		{
-			m_barRush.value = (float)m_nKillCnt/(float)50;
+			m_barRush.value = (float)m_nKillCnt/50;
 			
 			// Game clear fires on each kill once the rush bar is at or above 1.
 			if(m_barRush.value >= 1.0f)
@@ -641,7 +641,7 @@ public class Mosquito_Generator : MonoBehaviour {
 			if(nKind == 0)
 			{
 				Mosquito_Ctrl cMosquito;
-				cMosquito = (Mosquito_Ctrl)Instantiate(m_cMosquito_Normal);
+				cMosquito = Instantiate(m_cMosquito_Normal);
 				cMosquito.transform.parent = m_objMosquitos.transform;
 				cMosquito.Initialize();
 				cMosquito.gameObject.SetActive(true);
@@ -650,7 +650,7 @@ public class Mosquito_Generator : MonoBehaviour {
 			else if(nKind == 1)
 			{
 				Mosquito_Speed_Ctrl cMosquito;
-				cMosquito = (Mosquito_Speed_Ctrl)Instantiate(m_cMosquito_Speed);
+				cMosquito = Instantiate(m_cMosquito_Speed);
 				cMosquito.transform.parent = m_objMosquitos.transform;
 				cMosquito.Initialize();
 				cMosquito.gameObject.SetActive(true);
@@ -659,7 +659,7 @@ public class Mosquito_Generator : MonoBehaviour {
 			else if(nKind == 2)
 			{
 				Mosquito_Ego_Ctrl cMosquito;
-				cMosquito = (Mosquito_Ego_Ctrl)Instantiate(m_cMosquito_Ego);
+				cMosquito = Instantiate(m_cMosquito_Ego);
 				cMosquito.transform.parent = m_objMosquitos.transform;
 				cMosquito.Initialize();
 				cMosquito.gameObject.SetActive(true);
@@ -668,7 +668,7 @@ public class Mosquito_Generator : MonoBehaviour {
 			else if(nKind == 3)
 			{
 				Mosquito_Robot_Ctrl cMosquito;
-				cMosquito = (Mosquito_Robot_Ctrl)Instantiate(m_cMosquito_Robot);
+				cMosquito = Instantiate(m_cMosquito_Robot);
 				cMosquito.transform.parent = m_objMosquitos.transform;
 				cMosquito.Initialize();
 				cMosquito.gameObject.SetActive(true);
@@ -677,7 +677,7 @@ public class Mosquito_Generator : MonoBehaviour {
 			else if(nKind == 4)
 			{
 				Mosquito_Ship_Ctrl cMosquito;
-				cMosquito = (Mosquito_Ship_Ctrl)Instantiate(m_cMosquito_Ship);
+				cMosquito = Instantiate(m_cMosquito_Ship);
 				cMosquito.transform.parent = m_objMosquitos.transform;
 				cMosquito.Initialize();
 				cMosquito.gameObject.SetActive(true);

@@ -178,13 +178,13 @@ public class Mosquito_Robot_Ctrl : MonoBehaviour
         if (m_bLockOn == false && IS_inScreen() == true)
         {
             m_bLockOn = true;
-            m_objTarget = Instantiate(objTarget) as GameObject;
+            m_objTarget = Instantiate(objTarget);
             m_objTarget.SetActive(true);
             m_objTarget.transform.parent = objTarget.transform.parent;
             m_objTarget.transform.localScale = objTarget.transform.localScale;
             m_objTarget.transform.position = m_cTransform.position;
 
-            m_objMissile = Instantiate(objMissile) as GameObject;
+            m_objMissile = Instantiate(objMissile);
             m_objMissile.SetActive(true);
             m_objMissile.transform.parent = objMissile.transform.parent;
             m_objMissile.transform.localScale = objMissile.transform.localScale;
@@ -208,12 +208,12 @@ public class Mosquito_Robot_Ctrl : MonoBehaviour
             Vector3 vecDest = cParts.GetChild(Random.RandomRange(0, cParts.childCount)).position;
 
             // Clones stay at the scene root, so they do not follow the robot.
-            GameObject objTarget = Instantiate(m_objMissileTarget) as GameObject;
+            GameObject objTarget = Instantiate(m_objMissileTarget);
             objTarget.SetActive(true);
             objTarget.transform.localScale = m_objMissileTarget.transform.localScale;
             objTarget.transform.position = vecDest;
 
-            Missile_Ctrl cMissile = Instantiate(m_cMissile) as Missile_Ctrl;
+            Missile_Ctrl cMissile = Instantiate(m_cMissile);
             cMissile.transform.localScale = m_cMissile.transform.localScale;
             cMissile.transform.position = m_cTransform.position;
             cMissile.Initialize(vecDest, objTarget.transform);
@@ -230,7 +230,7 @@ public class Mosquito_Robot_Ctrl : MonoBehaviour
     /// </summary>
     void Create_Killed_Effect()
     {
-        GameObject objKilled_Effect = Instantiate(m_objKilledEffect) as GameObject;
+        GameObject objKilled_Effect = Instantiate(m_objKilledEffect);
         objKilled_Effect.SetActive(true);
         objKilled_Effect.transform.localScale = m_objKilledEffect.transform.localScale;
         objKilled_Effect.transform.position = m_objKilledEffect.transform.position;
@@ -239,7 +239,7 @@ public class Mosquito_Robot_Ctrl : MonoBehaviour
 
     void Create_Point_Effect()
     {
-        m_objPointEffect_Int = Instantiate(m_objPointEffect_Ref) as GameObject;
+        m_objPointEffect_Int = Instantiate(m_objPointEffect_Ref);
         m_objPointEffect_Int.gameObject.SetActive(true);
         m_objPointEffect_Int.transform.parent = m_objPointEffect_Ref.transform.parent;
         m_objPointEffect_Int.transform.localScale = m_objPointEffect_Ref.transform.localScale;
@@ -248,12 +248,12 @@ public class Mosquito_Robot_Ctrl : MonoBehaviour
         to.z = 0.0f;
         m_objPointEffect_Int.transform.position = to;
 
-        UILabel Point_Label = (UILabel)m_objPointEffect_Int.transform.GetChild(0).GetComponent<UILabel>();
+        UILabel Point_Label = m_objPointEffect_Int.transform.GetChild(0).GetComponent<UILabel>();
         Point_Label.text = "X" + 10.ToString();
 
         // A robot kill is worth 10 points to both totals. Req_Kill passes false and awards nothing.
-        DataManager.m_nPointTotal += (ulong)10;
-        DataManager.m_nPointPlay += (ulong)10;
+        DataManager.m_nPointTotal += 10;
+        DataManager.m_nPointPlay += 10;
         m_cGameGUICtrl.Req_UpdateGUI_Point();
     }
 
@@ -261,7 +261,7 @@ public class Mosquito_Robot_Ctrl : MonoBehaviour
     {
         if(m_objExplosion_Ref != null)
         {
-            GameObject objBoom = Instantiate(m_objExplosion_Ref) as GameObject;
+            GameObject objBoom = Instantiate(m_objExplosion_Ref);
             objBoom.SetActive(true);
             objBoom.transform.parent = m_objExplosion_Ref.transform.parent;
             objBoom.transform.localScale = m_objExplosion_Ref.transform.localScale;
@@ -364,7 +364,7 @@ public class Mosquito_Robot_Ctrl : MonoBehaviour
 
     void Init_HealthBar()
     {
-        m_barHealth_Int = Instantiate(m_barHealth_Ref) as UIProgressBar;
+        m_barHealth_Int = Instantiate(m_barHealth_Ref);
         m_barHealth_Int.gameObject.SetActive(true);
         m_barHealth_Int.transform.parent = m_barHealth_Ref.transform.parent;
         m_barHealth_Int.transform.localScale = m_barHealth_Ref.transform.localScale;

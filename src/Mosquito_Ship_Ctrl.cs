@@ -211,7 +211,7 @@ public class Mosquito_Ship_Ctrl : MonoBehaviour
         if (m_bLockOn == false && IS_inScreen() == true)
         {
             m_bLockOn = true;
-            m_objTarget = Instantiate(objTarget) as GameObject;
+            m_objTarget = Instantiate(objTarget);
             m_objTarget.SetActive(true);
             // Clones are parented beside the template so they share its UI or scene space and
             // scale.
@@ -219,7 +219,7 @@ public class Mosquito_Ship_Ctrl : MonoBehaviour
             m_objTarget.transform.localScale = objTarget.transform.localScale;
             m_objTarget.transform.position = m_cTransform.position;
 
-            m_objMissile = Instantiate(objMissile) as GameObject;
+            m_objMissile = Instantiate(objMissile);
             m_objMissile.SetActive(true);
             m_objMissile.transform.parent = objMissile.transform.parent;
             m_objMissile.transform.localScale = objMissile.transform.localScale;
@@ -235,7 +235,7 @@ public class Mosquito_Ship_Ctrl : MonoBehaviour
     /// </summary>
     void Create_Killed_Effect()
     {
-        GameObject objKilled_Effect = Instantiate(m_objKilledEffect) as GameObject;
+        GameObject objKilled_Effect = Instantiate(m_objKilledEffect);
         objKilled_Effect.SetActive(true);
         objKilled_Effect.transform.localScale = m_objKilledEffect.transform.localScale;
         objKilled_Effect.transform.position = m_objKilledEffect.transform.position;
@@ -247,7 +247,7 @@ public class Mosquito_Ship_Ctrl : MonoBehaviour
     {
         // The ship's world position is mapped to screen space and then into the GUI camera, so the
         // label appears over the ship in the NGUI layer.
-        m_objPointEffect_Int = Instantiate(m_objPointEffect_Ref) as GameObject;
+        m_objPointEffect_Int = Instantiate(m_objPointEffect_Ref);
         m_objPointEffect_Int.gameObject.SetActive(true);
         m_objPointEffect_Int.transform.parent = m_objPointEffect_Ref.transform.parent;
         m_objPointEffect_Int.transform.localScale = m_objPointEffect_Ref.transform.localScale;
@@ -256,12 +256,12 @@ public class Mosquito_Ship_Ctrl : MonoBehaviour
         to.z = 0.0f;
         m_objPointEffect_Int.transform.position = to;
 
-        UILabel Point_Label = (UILabel)m_objPointEffect_Int.transform.GetChild(0).GetComponent<UILabel>();
+        UILabel Point_Label = m_objPointEffect_Int.transform.GetChild(0).GetComponent<UILabel>();
         Point_Label.text = "X" + 20.ToString();
 
         // A ship kill is worth 20 points to both totals. Req_Kill passes false and awards nothing.
-        DataManager.m_nPointTotal += (ulong)20;
-        DataManager.m_nPointPlay += (ulong)20;
+        DataManager.m_nPointTotal += 20;
+        DataManager.m_nPointPlay += 20;
         m_cGameGUICtrl.Req_UpdateGUI_Point();
     }
 
@@ -269,7 +269,7 @@ public class Mosquito_Ship_Ctrl : MonoBehaviour
     {
         if(m_objExplosion_Ref != null)
         {
-            GameObject objBoom = Instantiate(m_objExplosion_Ref) as GameObject;
+            GameObject objBoom = Instantiate(m_objExplosion_Ref);
             objBoom.SetActive(true);
             objBoom.transform.parent = m_objExplosion_Ref.transform.parent;
             objBoom.transform.localScale = m_objExplosion_Ref.transform.localScale;
@@ -358,13 +358,13 @@ public class Mosquito_Ship_Ctrl : MonoBehaviour
 
     void Create_Havestor()
     {
-        Havestor_Ctrl objNew = Instantiate(m_cHavestor) as Havestor_Ctrl;
-        objNew.gameObject.SetActive(true);
-        objNew.transform.parent = m_ObjHavestorGroup.transform;
-        objNew.transform.localScale = m_cHavestor.transform.localScale;
+        Havestor_Ctrl cHavestor = Instantiate(m_cHavestor);
+        cHavestor.gameObject.SetActive(true);
+        cHavestor.transform.parent = m_ObjHavestorGroup.transform;
+        cHavestor.transform.localScale = m_cHavestor.transform.localScale;
         // Harvesters start at the ship and receive its position as their home point.
-        objNew.transform.position = this.transform.position;
-        objNew.Initialize(this.transform.position);
+        cHavestor.transform.position = this.transform.position;
+        cHavestor.Initialize(this.transform.position);
     }
 
     void Killed(bool bPoint = true)
@@ -442,7 +442,7 @@ public class Mosquito_Ship_Ctrl : MonoBehaviour
 
     void Init_HealthBar()
     {
-        m_barHealth_Int = Instantiate(m_barHealth_Ref) as UIProgressBar;
+        m_barHealth_Int = Instantiate(m_barHealth_Ref);
         m_barHealth_Int.gameObject.SetActive(true);
         m_barHealth_Int.transform.parent = m_barHealth_Ref.transform.parent;
         m_barHealth_Int.transform.localScale = m_barHealth_Ref.transform.localScale;

@@ -74,7 +74,7 @@ public class ShopGUI_Ctrl : MonoBehaviour
     {
         // Items go into a clone of the template grid, so the template stays empty and inactive and
         // can be cloned again.
-        m_ObjScroll_Grid_Inst = Instantiate(m_ObjScroll_Grid) as GameObject;
+        m_ObjScroll_Grid_Inst = Instantiate(m_ObjScroll_Grid);
         m_ObjScroll_Grid_Inst.transform.parent = m_ObjScroll_Grid.transform.parent;
         m_ObjScroll_Grid_Inst.transform.position = m_ObjScroll_Grid.transform.position;
         m_ObjScroll_Grid_Inst.transform.localScale = m_ObjScroll_Grid.transform.localScale;
@@ -91,7 +91,7 @@ public class ShopGUI_Ctrl : MonoBehaviour
             {
                 if(!DataManager.m_ISPRO)
                 {
-                    GameObject instObj = Instantiate(m_ObjScroll_Item) as GameObject;
+                    GameObject instObj = Instantiate(m_ObjScroll_Item);
                     instObj.GetComponent<ShopScroll_Item>().Initialize((DataManager.ITEM_KIND)i);
                     instObj.transform.parent = m_ObjScroll_Grid_Inst.transform;
                     instObj.transform.localScale = new Vector3(1.0f, 1.0f, 1.0f);
@@ -101,7 +101,7 @@ public class ShopGUI_Ctrl : MonoBehaviour
             }
             else
             {
-                GameObject instObj = Instantiate(m_ObjScroll_Item) as GameObject;
+                GameObject instObj = Instantiate(m_ObjScroll_Item);
                 instObj.GetComponent<ShopScroll_Item>().Initialize((DataManager.ITEM_KIND)i);
                 instObj.transform.parent = m_ObjScroll_Grid_Inst.transform;
                 instObj.transform.localScale = new Vector3(1.0f, 1.0f, 1.0f);
