@@ -10,11 +10,9 @@ public static class LanguageManager {
 
     // ▣ START STORY
     // ▣ UI WORD
+    // The STR_STORY_n_WORD_k fields hold the dialogue lines of story n, in the order they are
+    // numbered. Stories do not all have the same number of lines.
     public static string STR_STORY_1_WORD_1       ;
-    /// <summary>
-    /// The STR_STORY_n_WORD_k fields hold the dialogue lines of story n, in the order they are
-    /// numbered. Stories do not all have the same number of lines.
-    /// </summary>
     public static string STR_STORY_1_WORD_2       ;
     public static string STR_STORY_1_WORD_3       ;
     public static string STR_STORY_1_WORD_4       ;
@@ -30,11 +28,9 @@ public static class LanguageManager {
     public static string STR_STORY_1_WORD_14      ;
 
     // ▣ INGAME CLEAR STORY
+    // Each story has the same four end fields: clear, health over, shame over and bonus item.
+    // Initialize copies these into the matching lists.
     public static string STR_STORY_CLEAR_1        ;
-    /// <summary>
-    /// Each story has the same four end fields: clear, health over, shame over and bonus item.
-    /// Initialize copies these into the matching lists.
-    /// </summary>
     public static string STR_STORY_HEALTH_OVER_1  ;
     public static string STR_STORY_SHAME_OVER_1   ;
     public static string STR_STORY_BONUS_ITEM_1  ;

@@ -52,8 +52,7 @@ public class ShopScroll_Item : MonoBehaviour
 			m_lbItemContent.text = LanguageManager.STR_SHOP_CONTENT_PRO;
             m_texItem.mainTexture = Resources.Load<Texture>(strFolderPath + "Pro_Icon");
             break;
-        // The point-pack cases reuse the _1000 and _2000 strings and a Point_5000 icon; keys and
-        // asset names are used as they stand.
+        // The point-pack cases reuse the _1000 and _2000 strings and a Point_5000 icon.
         case DataManager.ITEM_KIND.POINT_50000:
             m_lbCnt.gameObject.SetActive(false);
             m_lbBuyPoint.gameObject.SetActive(false);
