@@ -470,20 +470,20 @@ public class GameGUI_Ctrl : MonoBehaviour
 		// Only custom games take part in the best score; story mode never changes it.
 		if( m_GameMode == REQUEST.SUB_REQUEST.CUSTOM_GAME )
 		{
-			ulong	LbScore				= DataManager.m_nPointPlay * 11;
-			ulong	objScore			= m_cLBManager.Req_Get_BestScore();
+			ulong	nPlayScore			= DataManager.m_nPointPlay * 11;
+			ulong	nBoardScore			= m_cLBManager.Req_Get_BestScore();
 
 			// First takes in a higher stored best from the leaderboard manager, so a lower local
 			// value never overwrites it.
-			if( objScore > DataManager.m_nBestScore )
+			if( nBoardScore > DataManager.m_nBestScore )
 			{
-				DataManager.m_nBestScore		= objScore;
+				DataManager.m_nBestScore		= nBoardScore;
 			}
 
 			// Reports to the leaderboard only when this run beats the merged best.
-			if( LbScore > DataManager.m_nBestScore )
+			if( nPlayScore > DataManager.m_nBestScore )
 			{
-				DataManager.m_nBestScore		= LbScore;
+				DataManager.m_nBestScore		= nPlayScore;
 				m_cLBManager.Req_Update_BestScore( DataManager.m_nBestScore ); 
 			}
 		}

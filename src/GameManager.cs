@@ -140,10 +140,10 @@ public class GameManager : MonoBehaviour
                 m_cItem_Ctrl.Req_Activate_AttackEffect(vecMousePos);
 
                 //모기가 눌렸는지 확인
-                bool bCheck = m_cMosquitoGenerator.Req_Hit_Check(objRaycastHit, vecMousePos);
+                bool bMosquitoHit = m_cMosquitoGenerator.Req_Hit_Check(objRaycastHit, vecMousePos);
                 // A tap that lands on a mosquito never reaches the character, so one tap is
                 // counted as one hit at most.
-                if (bCheck == false)
+                if (bMosquitoHit == false)
                 {
                     //캐릭터 클릭 확인
                     m_cCharacter.Req_Hit_Check(objRaycastHit);

@@ -39,7 +39,7 @@ public class GameOverGUI_Ctrl : MonoBehaviour
     public UILabel m_Lb_Score;
 
     //Local variable
-    private float m_fOffset;
+    private float m_fAlpha;
     private bool m_bTouch;
     private int m_nContinueCnt;
     private REQUEST.SUB_REQUEST m_GameMode;
@@ -71,7 +71,7 @@ public class GameOverGUI_Ctrl : MonoBehaviour
         m_Lb_Score.gameObject.SetActive(false);
         m_objBonusItem.SetActive(false);
 
-        m_fOffset = 0.0f;
+        m_fAlpha = 0.0f;
 
         m_cLBManager.Initialize();
     }
@@ -189,11 +189,11 @@ public class GameOverGUI_Ctrl : MonoBehaviour
     {
         // Starts from 0 after Initialize or Disable_GUI; 25 steps of 0.04 reach 1.0, though float
         // rounding can add one more tick.
-        m_fOffset += 0.04f;
+        m_fAlpha += 0.04f;
 
         //UITexture에서는 Alpha값을 바로 사용하기 곤란해서 Color형 변수에 넣어줌.
         Color color = Color.white;
-        color.a = m_fOffset;
+        color.a = m_fAlpha;
 
         //Image 적용
         m_texHealthOver.color = color;
@@ -201,7 +201,7 @@ public class GameOverGUI_Ctrl : MonoBehaviour
         m_texGameClear.color = color;
 
         //Image Alpha 0.0 >> 1.0 되면 버튼, Score 등을 활성화.
-        if (m_fOffset >= 1.0f)
+        if (m_fAlpha >= 1.0f)
         {
             // Both modes call Update_Story_GameClear, which returns at once when m_nStoryNum is 0
             // or less.
@@ -349,9 +349,7 @@ public class GameOverGUI_Ctrl : MonoBehaviour
     {
         if (DataManager.m_nStoryNum <= 0) { return; }
 
-        EVENT.SUB_EVENT EVT = m_OverMode;
-
-        switch (EVT)
+        switch (m_OverMode)
         {
             case EVENT.SUB_EVENT.GAME_CLEAR:
                 // Gives the bonus only the first time a stage is cleared; replaying an earlier
@@ -440,9 +438,9 @@ public class GameOverGUI_Ctrl : MonoBehaviour
     /// </summary>
     void Disable_GUI()
     {
-        m_fOffset = 0.0f;
+        m_fAlpha = 0.0f;
         Color color = Color.white;
-        color.a = m_fOffset;
+        color.a = m_fAlpha;
         m_texHealthOver.color = color;
         // The clear texture's alpha is not reset here, which is harmless because the fade sets all
         // three textures on each tick.

@@ -238,13 +238,13 @@ public class Havestor_Ctrl : MonoBehaviour
 
     private void Move_HealthBar()
     {
-        Vector2 temp2 = m_MainCamera.WorldToScreenPoint(m_cTransform.position);
+        Vector2 vecScreenPos = m_MainCamera.WorldToScreenPoint(m_cTransform.position);
         // World to screen to GUI-camera space, so the NGUI bar follows the sprite; it sits 0.05
         // above it with z flattened.
-        Vector3 temp = m_GUICamera.ScreenToWorldPoint(temp2);
-        temp.y += 0.05f;
-        temp.z = 0;
-        m_barHealth_Int.transform.position = temp;
+        Vector3 vecPos = m_GUICamera.ScreenToWorldPoint(vecScreenPos);
+        vecPos.y += 0.05f;
+        vecPos.z = 0;
+        m_barHealth_Int.transform.position = vecPos;
     }
 
     private void Killed(bool bEffect)

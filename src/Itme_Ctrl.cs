@@ -83,7 +83,7 @@ public class Itme_Ctrl : MonoBehaviour
 		CancelInvoke("Invoke_Flash_Off");
 		m_fAlpha = 0;
 		m_sprFlash.gameObject.SetActive(true);
-		InvokeRepeating("Invoke_Flash_On", (float)0.0f, (float)(0.033f));
+		InvokeRepeating("Invoke_Flash_On", 0.0f, 0.033f);
 	}
 	
 	public void Req_Activate_Heath()
@@ -94,17 +94,15 @@ public class Itme_Ctrl : MonoBehaviour
 	
 	void Create_Effect(GameObject objEffect, Vector2 Pos)
 	{
-		GameObject EF;
-		
 		// effect 생성
-		EF = Instantiate(objEffect);	
-		EF.SetActive(true);
+		GameObject effect = Instantiate(objEffect);
+		effect.SetActive(true);
 		// The clone takes the template's parent and scale, and is then placed at Pos in world
 		// space. Auto_EffectDestroyer must be on every effect template.
-		EF.transform.parent = objEffect.transform.parent;
-		EF.transform.localScale = objEffect.transform.localScale;
-		EF.transform.position = Pos;
-		EF.GetComponent<Auto_EffectDestroyer>().Initialize();
+		effect.transform.parent = objEffect.transform.parent;
+		effect.transform.localScale = objEffect.transform.localScale;
+		effect.transform.position = Pos;
+		effect.GetComponent<Auto_EffectDestroyer>().Initialize();
 	}
 	
 	void Invoke_Flash_On()
@@ -120,7 +118,7 @@ public class Itme_Ctrl : MonoBehaviour
 		if(m_fAlpha >= 1.0f)
 		{
 			CancelInvoke("Invoke_Flash_On");
-			InvokeRepeating("Invoke_Flash_Off", (float)0.0f, (float)(0.033f));
+			InvokeRepeating("Invoke_Flash_Off", 0.0f, 0.033f);
 		}
 	}
 	

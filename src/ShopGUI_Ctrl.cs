@@ -135,8 +135,8 @@ public class ShopGUI_Ctrl : MonoBehaviour
         //Grid Child로 있는 ScrollView_Item들 순환하면서 Update 요청 수행
         for (int i = 0; i < m_ObjScroll_Grid_Inst.transform.GetChildCount(); i++)
         {
-            var gameObject = m_ObjScroll_Grid_Inst.transform.GetChild(i).gameObject;
-            var scroll = gameObject.GetComponent<ShopScroll_Item>();
+            var objChild = m_ObjScroll_Grid_Inst.transform.GetChild(i).gameObject;
+            var scroll = objChild.GetComponent<ShopScroll_Item>();
 
             // Children without a ShopScroll_Item component are skipped.
             if (scroll != null)
