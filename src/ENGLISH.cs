@@ -214,8 +214,7 @@ public static class ENGLISH
         LanguageManager.HELP_2_AD = "▣Points After Watching Advertisements";
 
         LanguageManager.HELP_2_PART_LIST = "▣Parts List";
-        // The APPLY key holds the "Purchase" text and the BUY key holds the "Apply" text; the keys
-        // are used as they stand.
+        // The APPLY key holds the "Purchase" text and the BUY key holds the "Apply" text.
         LanguageManager.HELP_2_PART_APPLY = "▣Purchase Parts";
         LanguageManager.HELP_2_PART_BUY = "▣Apply Parts";
         LanguageManager.HELP_2_PART_CANCEL = "▣Take Off Parts";
